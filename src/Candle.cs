@@ -21,8 +21,8 @@ public class Candle : MonoBehaviour
 
     private void Awake()
     {
-        // Starts unlit, which also raises CandleOff once at startup.
-        TurnOnOffCandle(false);
+        // Starts unlit without raising CandleOff, so the candle count starts at zero.
+        flameSprite.enabled = false;
     }
 
     private void OnMouseDown()

@@ -91,17 +91,6 @@ public class Curtains : MonoBehaviour
                         break;
                 }
             }
-
-            // Checked only while not storming at the start of this frame; during a storm no state
-            // event is sent.
-            if (storm && !curtainsOpen)
-                HappyState.Invoke();
-
-            else if (!storm && curtainsOpen)
-                HappyState.Invoke();
-
-            else
-                NeutralState.Invoke();
         }
 
         else
@@ -115,6 +104,16 @@ public class Curtains : MonoBehaviour
                 StartStopStorm(false);
             }
         }
+
+        // Checked every frame, in rain and in a storm.
+        if (storm && !curtainsOpen)
+            HappyState.Invoke();
+
+        else if (!storm && curtainsOpen)
+            HappyState.Invoke();
+
+        else
+            NeutralState.Invoke();
         
         // Animator parameter is set every frame, so it always follows the current storm flag.
         animator.SetBool("Storm", storm);

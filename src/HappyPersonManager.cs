@@ -104,6 +104,7 @@ public class HappyPersonManager : MonoBehaviour
         // The flags come from the Set methods; the list copies them before counting.
         FillHappyTaskList();
         CheckHappyTasksScore();                                                 //every fulfilled task adds one point to your happyScore
+        DoTheMusic();
 
         // Invoked every frame while all tasks are true, not once.
         if (happyScore == happyScoreMax)
@@ -404,7 +405,7 @@ public class HappyPersonManager : MonoBehaviour
     #endregion
 
     /// <summary>
-    /// Plays the song layers depending on which tasks are done.
+    /// Plays each song layer once when its task is done and stops it when the task is undone.
     /// </summary>
     private void DoTheMusic()
     {
@@ -414,10 +415,10 @@ public class HappyPersonManager : MonoBehaviour
             drinkPlayed = true;
         }
 
-        else
+        else if (drinkTask == false && drinkPlayed == true)
         {
             drinkPlayed = false;
-            AudioSystem.Instance.PlayAudio("0.SongBass");
+            AudioSystem.Instance.StopAudio("0.SongBass");
         }
 
         if (catTask == true && catPlayed == false)
@@ -426,10 +427,10 @@ public class HappyPersonManager : MonoBehaviour
             catPlayed = true;
         }
 
-        else
+        else if (catTask == false && catPlayed == true)
         {
             catPlayed = false;
-            AudioSystem.Instance.PlayAudio("0.SongExtra");
+            AudioSystem.Instance.StopAudio("0.SongExtra");
         }
 
         if (candleTask == true && candlePlayed == false)
@@ -438,10 +439,10 @@ public class HappyPersonManager : MonoBehaviour
             candlePlayed = true;
         }
 
-        else
+        else if (candleTask == false && candlePlayed == true)
         {
             candlePlayed = false;
-            AudioSystem.Instance.PlayAudio("0.SongDrum");
+            AudioSystem.Instance.StopAudio("0.SongDrum");
         }
 
         if (musicTask == true && musicPlayed == false)
@@ -450,10 +451,10 @@ public class HappyPersonManager : MonoBehaviour
             musicPlayed = true;
         }
 
-        else
+        else if (musicTask == false && musicPlayed == true)
         {
             musicPlayed = false;
-            AudioSystem.Instance.PlayAudio("0.SongVocal");
+            AudioSystem.Instance.StopAudio("0.SongVocal");
         }
     }
 }
