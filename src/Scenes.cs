@@ -18,7 +18,7 @@ public static class Scenes
         "Rain", "Thunder1", "Thunder2", "Thunder3", "Thunder4",
         "Fire", "2.FireplaceLog1", "2.FireplaceLog2", "2.FireplaceLog3",
         "3.Vinyl1", "3.Vinyl2", "3.Vinyl3", "3.Vinyl4", "3.VenylEnd",
-        "4.MicrowaveHumm", "4.MicrowavePing", "4.MicrowaveDoor"
+        "4.MicrowaveHumm", "4.MicrowavePing", "4.MicrowaveDoor", "4.Milk", "4.Cocoa", "4.Cream"
     };
 
     // The pause menu's room lock of the loaded house; the event is static, so a reload replaces it.
@@ -119,6 +119,68 @@ public static class Scenes
             .Set("normalSprite", new Sprite("log"))
             .Set("hoverSprite", new Sprite("logHover"));
 
+        GameObject mugObject = Clickable("Mug", 20, 0);
+        GameObject microwaveObject = Make("Microwave", 24, 0);
+        Mug mug = mugObject.AddComponent<Mug>()
+            .Set("rend", Show(mugObject, "mug0"))
+            .Set("microwave", microwaveObject.AddComponent<Microwave>())
+            .Set("sprite1", new Sprite("mug0"))
+            .Set("sprite2", new Sprite("mug1"))
+            .Set("sprite3", new Sprite("mug2"))
+            .Set("sprite4", new Sprite("mug3"));
+        int order = 0;
+        foreach ((string name, float x) in new[] { ("Milk", 16f), ("Cocoa", 18f), ("Cream", 22f) })
+        {
+            GameObject ingredient = Clickable(name, x, -3);
+            Show(ingredient, name.ToLower());
+            ingredient.AddComponent<IngredientsKitchen>()
+                .Set("order", ++order)
+                .Set("mug", mug)
+                .Set("sound", "4." + name);
+        }
+        Microwave microwave = microwaveObject.GetComponent<Microwave>()
+            .Set("microgolf", Show(microwaveObject, "microwaveOff"))
+            .Set("microOff", new Sprite("microwaveOff"))
+            .Set("microOn", new Sprite("microwaveOn"));
+
+        GameObject microwaveMainRoomObject = Make("MicrowaveMainRoom", 4, -1);
+        MicroWaveMainRoom microwaveMainRoom = microwaveMainRoomObject.AddComponent<MicroWaveMainRoom>()
+            .Set("rend", Show(microwaveMainRoomObject, "microwaveEmpty"))
+            .Set("empty", new Sprite("microwaveEmpty"))
+            .Set("emptyCooking", new Sprite("microwaveCooking"))
+            .Set("done", new Sprite("microwaveDone"));
+        GameObject mugMainRoomObject = Clickable("MugMainRoom", 4, -3);
+        Show(mugMainRoomObject, "hotMug");
+        MugMainRoom mugMainRoom = mugMainRoomObject.AddComponent<MugMainRoom>().Set("endPointAtPatato", person.transform);
+        mugMainRoom.mugIsPlaced.AddListener(() => hpm.SetDrinkTask(true));
+        mugMainRoom.mugIsPlaced.AddListener(microwaveMainRoom.mugPlaced);
+        mugMainRoom.mugIsPlaced.AddListener(() => hpm.CheckCurrentHintTask("Drink"));
+        microwave.startCooking.AddListener(microwaveMainRoom.MicrowaveStartedInKitchen);
+        microwave.DoneCooking.AddListener(microwaveMainRoom.MicrowaveReady);
+        microwave.DoneCooking.AddListener(mugMainRoom.SetMugMMReadyEventFunction);
+
+        GameObject lpPlayerObject = Make("LPPlayer", 2, -5);
+        lpPlayerObject.AddComponent<Animator>();
+        LPPlayer lpPlayer = lpPlayerObject.AddComponent<LPPlayer>().Set("hpm", hpm);
+        lpPlayer.correctPlatePlaying.AddListener(() => hpm.SetMusicTask(true));
+        lpPlayer.wrongOrNoPlatePlaying.AddListener(() => hpm.SetMusicTask(false));
+        for (int id = 1; id <= 4; id++)
+        {
+            GameObject lp = Clickable("LP" + id, 2 * id - 9, -6);
+            Show(lp, "lp" + id);
+            lp.AddComponent<LP>()
+                .Set("lpPlayer", lpPlayer)
+                .Set("lpPlayerLocation", lpPlayerObject.transform)
+                .Set("lpID", id)
+                .Set("musicName", "3.Vinyl" + id);
+        }
+        GameObject lpButton = Clickable("LpButton", 4, -5);
+        Show(lpButton, "powerOff");
+        lpButton.AddComponent<LpButton>()
+            .Set("lpPlayer", lpPlayer)
+            .Set("buttonPowerOFFSprite", new Sprite("powerOff"))
+            .Set("buttonPowerONSprite", new Sprite("powerOn"));
+
         GameObject back = Make("Back", -8, 4);
         MainMenu mainMenu = back.AddComponent<MainMenu>();
         back.AddComponent<Button>().onClick.AddListener(mainMenu.LoadPreviousScene);
@@ -149,7 +211,7 @@ public static class Scenes
 
         GameObject fade = Make("Fade", 0, 0);
         fade.AddComponent<Animator>().AddEvent("Fade", 2f, "LoadMainMenu");
-        fade.AddComponent<FadeAway>();
+        hpm.StartWinCon.AddListener(fade.AddComponent<FadeAway>().PlayAnim);
     }
 
     private static GameObject Make(string name, float x, float y, GameObject parent = null)
