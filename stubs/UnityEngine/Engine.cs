@@ -35,15 +35,13 @@ namespace UnityEngine
 
     public enum CursorMode
     {
-        Auto,
         ForceSoftware
     }
 
     public enum CursorLockMode
     {
         None,
-        Locked,
-        Confined
+        Locked
     }
 
     public static class Cursor

@@ -96,7 +96,6 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public Transform transform;
     }
 
     /// <summary>
@@ -128,7 +127,6 @@ namespace UnityEngine
                 if (go.activeInHierarchy && (layerMask & (1 << go.layer)) != 0 && go.GetComponent<BoxCollider>() != null
                     && Math.Abs(ray.origin.x - p.x) <= 0.5f && Math.Abs(ray.origin.y - p.y) <= 0.5f)
                 {
-                    hitInfo.transform = go.transform;
                     return true;
                 }
             }
