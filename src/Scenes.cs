@@ -64,8 +64,12 @@ public static class Scenes
             .Set("hintTimerMax", 5f);
         foreach (string face in new[] { "face1", "face2", "face3", "face4", "face5", "face6", "face7" })
             hpm.Set(face, new Sprite(face));
-        foreach ((string field, string hint) in new[] { ("catSprite", "Cat"), ("drinkSprite", "Drink"), ("candleSprite", "Candle"), ("hearthSprite", "Hearth"),
-            ("disk1Sprite", "Disk1"), ("disk2Sprite", "Disk2"), ("disk3Sprite", "Disk3"), ("disk4Sprite", "Disk4"), ("rain", "Rain"), ("ThunderSprite", "Thunder") })
+        (string field, string hint)[] hints =
+        {
+            ("catSprite", "Cat"), ("drinkSprite", "Drink"), ("candleSprite", "Candle"), ("hearthSprite", "Hearth"), ("disk1Sprite", "Disk1"),
+            ("disk2Sprite", "Disk2"), ("disk3Sprite", "Disk3"), ("disk4Sprite", "Disk4"), ("rain", "Rain"), ("ThunderSprite", "Thunder")
+        };
+        foreach ((string field, string hint) in hints)
             hpm.Set(field, new Sprite("hint" + hint));
 
         CandleManager candleManager = Make("CandleManager", 0, 0).AddComponent<CandleManager>().Set("maxCandleScore", 3);
