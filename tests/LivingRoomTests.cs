@@ -23,7 +23,7 @@ public class LivingRoomTests
         Assert.Contains("audio: play 0.SongDrum", three);
         Assert.Contains("Flame3 (-2, 3.5): flame", three);
         Assert.Contains("Face (0, 1): face3", three);
-        string burnt = game.Do("wait 120", "look");
+        string burnt = game.Do("wait 121", "look");
         Assert.Contains("audio: stop 0.SongDrum", burnt);
         Assert.DoesNotContain("Flame", burnt);
         Assert.Contains("Face (0, 1): face2", burnt);
@@ -41,7 +41,7 @@ public class LivingRoomTests
         Assert.Contains("audio: play 0.SongExtra", placed);
         Assert.Contains("Person (0, 0): personSnuggling", placed);
         Assert.Contains("Face (0, 1): face3", placed);
-        string back = game.Do("wait 60", "look");
+        string back = game.Do("wait 61", "look");
         Assert.Contains("audio: play 1.CatMiauw", back);
         Assert.Contains("audio: stop 0.SongExtra", back);
         Assert.Contains("Cat (-6, -3): cat1", back);
@@ -57,7 +57,7 @@ public class LivingRoomTests
         Assert.Contains("Face (0, 1): face2", game.Do("click Curtains", "look"));
         for (int second = 0; second < 700 && !Session.Get<Animator>("Window").GetBool("Storm"); second++)
             game.Do("wait 1");
-        Assert.Contains("Face (0, 1): face1", game.Do("look"));
+        Assert.Contains("Face (0, 1): face1", game.Do("wait 0.1", "look"));
         string closed = game.Do("click Curtains", "look");
         Assert.Contains("CurtainsClosed (5, 2): curtainsClosed", closed);
         Assert.Contains("Face (0, 1): face2", closed);
