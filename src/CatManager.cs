@@ -115,6 +115,9 @@ public class CatManager : MonoBehaviour
     private void OnMouseUp()
     {
         Debug.Log("MouseUp");
+        // A click on the cat while it is placed leaves it as it is.
+        if (placed)
+            return;
         // Distance is measured from where the cat was let go, not from the cursor.
         if (Vector2.Distance(transform.position, itemSlot.position) < connectDistance)
         {

@@ -48,13 +48,13 @@ public class Curtains : MonoBehaviour
         if (curtainsOpen)
         {
             OpenCloseCurtains(false);
-            AudioSystem.Instance.PlayAudio("1.CurtainsOpen");
+            AudioSystem.Instance.PlayAudio("1.CurtainsClose");
         }
 
         else
         {
             OpenCloseCurtains(true);
-            AudioSystem.Instance.PlayAudio("1.CurtainsClose");
+            AudioSystem.Instance.PlayAudio("1.CurtainsOpen");
         }
 
            

@@ -52,7 +52,7 @@ public class DraggableItem : MonoBehaviour
        if(Vector2.Distance(transform.position, itemSlot.transform.position) < connectDistance)
         {
             transform.position = itemSlot.transform.position;
-            Placed(transform.name);
+            itemSlot.Placed(transform.name);
             placed = true;
         }
 

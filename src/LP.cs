@@ -83,7 +83,7 @@ public class LP : MonoBehaviour
         }
 
         // Reached for a record lifted off the player; dropping it near home frees the player slot.
-        if(lpPlayer.PlayerIsPowered() == false &&  Vector2.Distance(transform.position, originalPosition) < connectDistance)
+        if(returnPosition != originalPosition && lpPlayer.PlayerIsPowered() == false &&  Vector2.Distance(transform.position, originalPosition) < connectDistance)
         {
             PlaceLPOnOriginalPosition();
             return;

@@ -94,6 +94,7 @@ public class LPPlayer : MonoBehaviour
         }
         else if(isON == false && wasPlayingMusic == true)
         {
+            StopAllMusic();
             AudioSystem.Instance.PlayAudio("3.VenylEnd");
             wasPlayingMusic = false;
             wrongOrNoPlatePlaying.Invoke();

@@ -47,6 +47,8 @@ public class KitchenTests
         game.Do("click Play");
         int right = RightRecord();
         int wrong = right % 3 + 1;
+        // The wrong record's track is long enough to be still playing when the player goes off.
+        System.Array.Find(AudioSystem.Instance.Sounds, sound => sound.Name == $"3.Vinyl{wrong}").Source.loop = true;
         string playing = game.Do($"drag LP{wrong} LPPlayer", "click LpButton", "look");
         Assert.Contains($"audio: play 3.Vinyl{wrong}", playing);
         Assert.Contains("LpButton (4, -5): powerOn", playing);
@@ -56,8 +58,12 @@ public class KitchenTests
         Assert.Contains($"LP{right} ({2 * right - 9}, -6): lp{right}", occupied);
         Assert.DoesNotContain($"LP{wrong} (", occupied);
         Assert.Equal(2f, GameObject.Find($"LP{wrong}").transform.position.x);
-        string rightPlaying = game.Do("click LpButton", $"drag LP{wrong} {2 * wrong - 9} -6", $"drag LP{right} LPPlayer", "click LpButton", "look");
-        Assert.Contains("audio: play 3.VenylEnd", rightPlaying);
+        string off = game.Do("click LpButton");
+        Assert.Contains($"audio: stop 3.Vinyl{wrong}", off);
+        Assert.Contains("audio: play 3.VenylEnd", off);
+        // Nudging a record at home while the right one is on the player leaves the player loaded.
+        string rightPlaying = game.Do($"drag LP{wrong} {2 * wrong - 9} -6", $"drag LP{right} LPPlayer", $"drag LP{wrong} {2 * wrong - 9} -5",
+            "click LpButton", "look");
         Assert.Contains($"audio: play 3.Vinyl{right}", rightPlaying);
         Assert.Contains("audio: play 0.SongVocal", rightPlaying);
         Assert.Contains("Face (0, 1): face3", rightPlaying);
