@@ -12,12 +12,12 @@ public class Fireplace : MonoBehaviour
     public UnityEvent happyState;
     public UnityEvent neutralState;
     private bool fireIsPlaying;
-    private Animator anor;
+    private Animator animator;
 
     [SerializeField] private float fireStrenght;
 
     void Start()
-    { anor= GetComponent<Animator>(); }
+    { animator= GetComponent<Animator>(); }
 
     void Update()
     {
@@ -46,7 +46,7 @@ public class Fireplace : MonoBehaviour
         }
 
 
-        anor.SetFloat("FireHealth", fireStrenght);                                                        //set the sprite further back
+        animator.SetFloat("FireHealth", fireStrenght);                                                        //set the sprite further back
 
     }
 
