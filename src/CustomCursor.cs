@@ -13,7 +13,7 @@ public class CustomCursor : MonoBehaviour
     {
         // Physics.Raycast only hits 3D colliders along the ray from the camera through the mouse.
         if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition)
-            ,out RaycastHit hit ,Mathf.Infinity , (int)interactableLayer))
+            ,out RaycastHit hit ,Mathf.Infinity , interactableLayer))
         {
             Cursor.SetCursor(interactCursor, Vector2.zero , CursorMode.ForceSoftware);
         }

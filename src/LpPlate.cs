@@ -90,8 +90,7 @@ public class LpPlate : MonoBehaviour
         {
             if (Vector2.Distance(transform.position, OriginalPoint) < connectDistance)
             {
-                Vector3 test = OriginalPoint;
-                Debug.Log(test + " 2");
+                Debug.Log(OriginalPoint + " 2");
 
                 transform.position = OriginalPoint;
                 placed = true;
