@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 10, 11 and 13: the drink, the record player and the win.
+/// The kitchen and the end: the drink, the record player and the win.
 /// </summary>
 public class KitchenTests
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 6 to 9 and 12: candles, cat, curtains, fire and the person. The curtains are open in the
+/// The living room: candles, cat, curtains, fire and the person. The curtains are open in the
 /// rain at the start, so the face starts one step happy (face2).
 /// </summary>
 public class LivingRoomTests

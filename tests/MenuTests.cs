@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 5: the menu, audio, rooms, pause and cursor.
+/// The menu, audio, rooms, pause and cursor.
 /// </summary>
 public class MenuTests
 {
